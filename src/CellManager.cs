@@ -182,19 +182,19 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
             this.Score += tempValue;                                      // 점수 더하기, 텍스트 출력
             SetScoreText();
         }
-        else if (this.TouchedType == 0)                     // 0 인 경우
+        else if (this.TouchedType == 0 && this.ArrayPoint == 1) // 0 인 경우, 셀 하나를 터치했을 때
         {
             if (this.CellState[CellArray[0]].Num == 29)
             {
-                Set_UseItem(0, 0);
+                Set_UseItem(0, CellArray[0]);
             }
             else if (this.CellState[CellArray[0]].Num == 27)
             {
-                Set_UseItem(1, 0);
+                Set_UseItem(1, CellArray[0]);
             }
             else if (this.CellState[CellArray[0]].Num == 28)
             {
-                Set_UseItem(2, 0);
+                Set_UseItem(2, CellArray[0]);
             }
         }
         else if (this.TouchedType == 3)                     // 3 or 4 인 경우
@@ -226,12 +226,17 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
     }
     /// <summary>
     /// type selects the effect (0 surrounding, 1 row, 2 column, 3 equal numbers, 4 less-or-equal
-    /// numbers). option is a board index and is used only by types 3 and 4. The base bonus is 10
-    /// points.
+    /// numbers). option is a board index: the item's own cell for types 0 to 2, the target cell for
+    /// types 3 and 4. The base bonus is 10 points.
     /// </summary>
     public void Set_UseItem(int type, int option) // 아이템 사용 함수
     {
         int tempValue = 10;                         // 임시값
+
+        if (type < 3)                               // 터진 아이템은 다시 터지지 않는다
+        {
+            this.CellState[option].Num = 0;
+        }
 
         if (type == 0)                              // 터치된 위치를 기준으로 삼각형 표시
         {
@@ -244,7 +249,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
             }
 
             int RightWall, LeftWall;
-            int MyPos = CellArray[0] - 5;
+            int MyPos = option - 5;
 
             // RightWall is the first index of MyPos's row and LeftWall the last. Side neighbours
             // are kept only inside that span, so a cell at column 0 never picks up column 4 of the
@@ -265,7 +270,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            MyPos = CellArray[0];
+            MyPos = option;
 
             RightWall = MyPos / 5 * 5;
             LeftWall = RightWall + 4;
@@ -278,7 +283,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 tempPosX[4] = MyPos + 1;
             }
 
-            MyPos = CellArray[0] + 5;
+            MyPos = option + 5;
 
             RightWall = MyPos / 5 * 5;
             LeftWall = RightWall + 4;
@@ -313,15 +318,15 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                         tempValue += 10;
                         if (this.CellState[tempPosX[i]].Num == 29)
                         {
-                            Set_UseItem(0, 0);
+                            Set_UseItem(0, tempPosX[i]);
                         }
                         else if (this.CellState[tempPosX[i]].Num == 27)
                         {
-                            Set_UseItem(1, 0);
+                            Set_UseItem(1, tempPosX[i]);
                         }
                         else if (this.CellState[tempPosX[i]].Num == 28)
                         {
-                            Set_UseItem(2, 0);
+                            Set_UseItem(2, tempPosX[i]);
                         }
                     }
 
@@ -333,7 +338,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
 
             // The tapped item cell itself is also passed to PushArrayPoint_Col after its
             // neighbours.
-            _PrintCell.PushArrayPoint_Col(CellArray[0]);
+            _PrintCell.PushArrayPoint_Col(option);
             Score += tempValue;                                               // 점수에 더하기
 
             SetScoreText();
@@ -342,13 +347,13 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
         {
             // This is the index of column 0 in the tapped row. For example, a tap on 13 covers
             // cells 10..14.
-            int tempRPos = CellArray[0] / 5 * 5;                // 기준점에 따른 오른쪽 벽의 위치
+            int tempRPos = option / 5 * 5;                      // 기준점에 따른 오른쪽 벽의 위치
 
             for (int i = 0; i < 5; i++)
             {
                 // The tapped item is skipped for scoring and nested triggers, but it is still
                 // pushed on the next line.
-                if (tempRPos + i != CellArray[0])               // 본인이 아닐 때 실행
+                if (tempRPos + i != option)                     // 본인이 아닐 때 실행
                 {
                     if (this.CellState[tempRPos + i].Num < 26)
                     {
@@ -359,15 +364,15 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                         tempValue += 10;
                         if (this.CellState[tempRPos + i].Num == 29)
                         {
-                            Set_UseItem(0, 0);
+                            Set_UseItem(0, tempRPos + i);
                         }
                         else if (this.CellState[tempRPos + i].Num == 27)
                         {
-                            Set_UseItem(1, 0);
+                            Set_UseItem(1, tempRPos + i);
                         }
                         else if (this.CellState[tempRPos + i].Num == 28)
                         {
-                            Set_UseItem(2, 0);
+                            Set_UseItem(2, tempRPos + i);
                         }
                     }
                 }
@@ -382,11 +387,11 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
         {
             // This is the column of the tapped cell, so i * 5 steps down it. For example, a tap on
             // 13 covers cells 3, 8, 13, 18 and 23.
-            int tempUPos = CellArray[0] % 5;                    // 기준점에 따른 위쪽 벽의 위치
+            int tempUPos = option % 5;                          // 기준점에 따른 위쪽 벽의 위치
 
             for (int i = 0; i < 5; i++)
             {
-                if (tempUPos + i * 5 != CellArray[0])          // 본인이 아닐 때 실행
+                if (tempUPos + i * 5 != option)                // 본인이 아닐 때 실행
                 {
                     if (this.CellState[tempUPos + i * 5].Num < 26)
                     {
@@ -397,15 +402,15 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                         tempValue += 10;
                         if (this.CellState[tempUPos + i * 5].Num == 29)
                         {
-                            Set_UseItem(0, 0);
+                            Set_UseItem(0, tempUPos + i * 5);
                         }
                         else if (this.CellState[tempUPos + i * 5].Num == 27)
                         {
-                            Set_UseItem(1, 0);
+                            Set_UseItem(1, tempUPos + i * 5);
                         }
                         else if (this.CellState[tempUPos + i * 5].Num == 28)
                         {
-                            Set_UseItem(2, 0);
+                            Set_UseItem(2, tempUPos + i * 5);
                         }
                     }
                 }
