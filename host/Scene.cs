@@ -44,11 +44,11 @@ public class Scene
         GameObject managers = new GameObject("GameManager");
         Storage storage = managers.AddComponent<Storage>();
         PlayerData = managers.AddComponent<PlayerData>();
+        SceneManager sceneManager = managers.AddComponent<SceneManager>();
         PrintText printText = managers.AddComponent<PrintText>();
         PrintCell printCell = managers.AddComponent<PrintCell>();
         CellManager = managers.AddComponent<CellManager>();
         TouchManager touchManager = managers.AddComponent<TouchManager>();
-        SceneManager sceneManager = managers.AddComponent<SceneManager>();
         HowToPlayManager = managers.AddComponent<HowToPlayManager>();
         Ads ads = managers.AddComponent<Ads>();
 

@@ -285,19 +285,19 @@ public class PrintCell : MonoBehaviour { //셀에 숫자와 색을 칠하는(?) 
         // State 0 lasts one frame. After that the cells alternate between 1 and 2 until CancelHint
         // resets them.
         if (CellState[j].HintEffectType == 0) { //마지막 숫자가 계속 출력될 때
+            TempColor.a -= Time.deltaTime * hintSpeed;
             for (int k = 0; k < ArrayPoint_Hint; k++) {
                 i = CellArray_Hint[k];
 
-                TempColor.a -= Time.deltaTime * hintSpeed;
                 CellState[i].NumRenderer.color = TempColor;
 
                 CellState[i].HintEffectType = 1;
             }
         } else if (CellState[j].HintEffectType == 1) { //마지막 숫자가 사라질 때
+            TempColor.a -= Time.deltaTime * hintSpeed;
             for (int k = 0; k < ArrayPoint_Hint; k++) {
                 i = CellArray_Hint[k];
 
-                TempColor.a -= Time.deltaTime * hintSpeed;
                 if (TempColor.a < 0f) {
                     TempColor.a = 0;
                     CellState[i].HintEffectType = 2;
@@ -305,10 +305,10 @@ public class PrintCell : MonoBehaviour { //셀에 숫자와 색을 칠하는(?) 
                 CellState[i].NumRenderer.color = TempColor;
             }
         } else if (CellState[j].HintEffectType == 2) { //마지막 숫자가 나타날 떄
+            TempColor.a += Time.deltaTime * hintSpeed;
             for (int k = 0; k < ArrayPoint_Hint; k++) {
                 i = CellArray_Hint[k];
 
-                TempColor.a += Time.deltaTime * hintSpeed;
                 if (TempColor.a > 255f / 255f) {
                     TempColor.a = 255f / 255f;
                     CellState[i].HintEffectType = 1;

@@ -17,7 +17,7 @@ public class PrintText : MonoBehaviour { //점수(숫자)를 출력해주는 스
     private Sprite[] num = new Sprite[11]; //출력할 숫자(배열)의 스프라이터(그림) (10은 빈 숫자)
 
     // Use this for initialization
-    void Start () {
+    void Awake () {
         tempbest = 0;
 
         for (int i = 0; i < _Storage.TextNum.Length; i++) {

@@ -52,6 +52,8 @@ public class RuleTests
     [InlineData("20:28:0", 20, "0,5,10,15,20", 10 + 2 + 8 + 2 + 8)]
     [InlineData("0:27:0,4:28:0", 0, "0,1,2,3,4,9,14,19,24", 10 + 4 + 2 + 4 + 10 + (10 + 8 + 2 + 8 + 10))]
     [InlineData("0:27:0,2:27:0", 0, "0,1,2,3,4", 10 + 4 + 10 + 4 + 2 + (10 + 4 + 4 + 2))]
+    [InlineData("0:28:0,10:28:0", 0, "0,5,10,15,20", 10 + 8 + 10 + 8 + 2 + (10 + 8 + 8 + 2))]
+    [InlineData("0:29:0,1:29:0", 0, "0,1,2,5,6,7", 10 + 10 + 8 + 6 + (10 + 2 + 8 + 6 + 8))]
     public void TappedItem_ClearsItsAreaWithinTheBoard_AndSetsOffItemsThereAtTheirOwnCells(string cells, int tapped, string cleared, int score)
     {
         Player player = Game(cells);
