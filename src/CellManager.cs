@@ -248,23 +248,23 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 tempPosX[i] = 100;                  // 초기값은 100
             }
 
-            int RightWall, LeftWall;
+            int LeftWall, RightWall;
             int MyPos = option - 5;
 
-            // RightWall is the first index of MyPos's row and LeftWall the last. Side neighbours
+            // LeftWall is the first index of MyPos's row and RightWall the last. Side neighbours
             // are kept only inside that span, so a cell at column 0 never picks up column 4 of the
             // previous row.
-            RightWall = MyPos / 5 * 5;
-            LeftWall = RightWall + 4;
+            LeftWall = MyPos / 5 * 5;
+            RightWall = LeftWall + 4;
             // For the top row, MyPos is negative, so the whole row above is skipped.
             if (MyPos >= 0)
             {
-                if (MyPos - 1 >= RightWall)
+                if (MyPos - 1 >= LeftWall)
                 {
                     tempPosX[0] = MyPos - 1;
                 }
                 tempPosX[1] = MyPos;
-                if (MyPos + 1 <= LeftWall)
+                if (MyPos + 1 <= RightWall)
                 {
                     tempPosX[2] = MyPos + 1;
                 }
@@ -272,30 +272,30 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
 
             MyPos = option;
 
-            RightWall = MyPos / 5 * 5;
-            LeftWall = RightWall + 4;
-            if (MyPos - 1 >= RightWall)
+            LeftWall = MyPos / 5 * 5;
+            RightWall = LeftWall + 4;
+            if (MyPos - 1 >= LeftWall)
             {
                 tempPosX[3] = MyPos - 1;
             }
-            if (MyPos + 1 <= LeftWall)
+            if (MyPos + 1 <= RightWall)
             {
                 tempPosX[4] = MyPos + 1;
             }
 
             MyPos = option + 5;
 
-            RightWall = MyPos / 5 * 5;
-            LeftWall = RightWall + 4;
+            LeftWall = MyPos / 5 * 5;
+            RightWall = LeftWall + 4;
             // For the bottom row, MyPos is above 24, so the whole row below is skipped.
             if (MyPos <= 24)
             {
-                if (MyPos - 1 >= RightWall)
+                if (MyPos - 1 >= LeftWall)
                 {
                     tempPosX[5] = MyPos - 1;
                 }
                 tempPosX[6] = MyPos;
-                if (MyPos + 1 <= LeftWall)
+                if (MyPos + 1 <= RightWall)
                 {
                     tempPosX[7] = MyPos + 1;
                 }
@@ -347,36 +347,36 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
         {
             // This is the index of column 0 in the tapped row. For example, a tap on 13 covers
             // cells 10..14.
-            int tempRPos = option / 5 * 5;                      // 기준점에 따른 오른쪽 벽의 위치
+            int tempLPos = option / 5 * 5;                      // 기준점에 따른 왼쪽 벽의 위치
 
             for (int i = 0; i < 5; i++)
             {
                 // The tapped item is skipped for scoring and nested triggers, but it is still
                 // pushed on the next line.
-                if (tempRPos + i != option)                     // 본인이 아닐 때 실행
+                if (tempLPos + i != option)                     // 본인이 아닐 때 실행
                 {
-                    if (this.CellState[tempRPos + i].Num < 26)
+                    if (this.CellState[tempLPos + i].Num < 26)
                     {
-                        tempValue += this.CellState[tempRPos + i].Num;         // 점수 더하기
+                        tempValue += this.CellState[tempLPos + i].Num;         // 점수 더하기
                     }
                     else
                     {
                         tempValue += 10;
-                        if (this.CellState[tempRPos + i].Num == 29)
+                        if (this.CellState[tempLPos + i].Num == 29)
                         {
-                            Set_UseItem(0, tempRPos + i);
+                            Set_UseItem(0, tempLPos + i);
                         }
-                        else if (this.CellState[tempRPos + i].Num == 27)
+                        else if (this.CellState[tempLPos + i].Num == 27)
                         {
-                            Set_UseItem(1, tempRPos + i);
+                            Set_UseItem(1, tempLPos + i);
                         }
-                        else if (this.CellState[tempRPos + i].Num == 28)
+                        else if (this.CellState[tempLPos + i].Num == 28)
                         {
-                            Set_UseItem(2, tempRPos + i);
+                            Set_UseItem(2, tempLPos + i);
                         }
                     }
                 }
-                _PrintCell.PushArrayPoint_Col(tempRPos + i);      // 지움
+                _PrintCell.PushArrayPoint_Col(tempLPos + i);      // 지움
             }
 
             Score += tempValue;                                 // 점수에 더하기
@@ -692,8 +692,8 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
         int tempArrayP = 0;                         // 검사할 셀 배열 위치
         int tempArrayN = 0;                         // 비교할 셀 배열 위치
         int temp2ArrayP = 0;
-        int tRPos = 0;                              // 기준점의 오른쪽 벽
         int tLPos = 0;                              // 기준점의 왼쪽 벽
+        int tRPos = 0;                              // 기준점의 오른쪽 벽
 
         for (int i = 0; i < this.ArrayPoint; i++)   // 터치한 셀 횟수 만큼 검사 진행
         {
@@ -701,10 +701,10 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
 
             // These are row bounds (first and last index of the row), used for the left/right pair
             // tests.
-            tRPos = (tempArrayP / 5) * 5;
-            tLPos = tRPos + 4;
+            tLPos = (tempArrayP / 5) * 5;
+            tRPos = tLPos + 4;
 
-            if (tempArrayP - 1 >= tRPos)            // 기준점 - 1 이 지우기 가능한지 검사함.
+            if (tempArrayP - 1 >= tLPos)            // 기준점 - 1 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP - 1;
                 // A pair is a neighbour with the same number and a different colour, which is the
@@ -716,7 +716,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 1 <= tLPos)            // 기준점 + 1 이 지우기 가능한지 검사함.
+            if (tempArrayP + 1 <= tRPos)            // 기준점 + 1 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP + 1;
                 if (this.CellState[tempArrayP].Color != this.CellState[tempArrayN].Color
@@ -726,12 +726,12 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            // For vertical tests, tRPos is the column's top index and tLPos = tRPos + 20 its
+            // For vertical tests, tLPos is the column's top index and tRPos = tLPos + 20 its
             // bottom index. For example, column 2 spans 2..22.
-            tRPos = (tempArrayP % 5);
-            tLPos = tRPos + 20;
+            tLPos = (tempArrayP % 5);
+            tRPos = tLPos + 20;
 
-            if (tempArrayP - 5 >= tRPos)            // 기준점 - 5 이 지우기 가능한지 검사함.
+            if (tempArrayP - 5 >= tLPos)            // 기준점 - 5 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP - 5;
                 if (this.CellState[tempArrayP].Color != this.CellState[tempArrayN].Color
@@ -741,7 +741,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 5 <= tLPos)            // 기준점 + 5 이 지우기 가능한지 검사함.
+            if (tempArrayP + 5 <= tRPos)            // 기준점 + 5 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP + 5;
                 if (this.CellState[tempArrayP].Color != this.CellState[tempArrayN].Color
@@ -751,10 +751,10 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            tRPos = (tempArrayP / 5) * 5;
-            tLPos = tRPos + 4;
+            tLPos = (tempArrayP / 5) * 5;
+            tRPos = tLPos + 4;
 
-            if (tempArrayP - 2 >= tRPos)            // 기준점 - 1 - 2가 Flush인지 검사함
+            if (tempArrayP - 2 >= tLPos)            // 기준점 - 1 - 2가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP - 1;
                 temp2ArrayP = tempArrayP - 2;
@@ -773,7 +773,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
             }
 
             // The checked cell as the middle of a horizontal 3-run.
-            if (tempArrayP - 1 >= tRPos && tempArrayP + 1 <= tLPos) // 기준점 + 1 - 1가 Flush인지 검사함
+            if (tempArrayP - 1 >= tLPos && tempArrayP + 1 <= tRPos) // 기준점 + 1 - 1가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP - 1;
                 temp2ArrayP = tempArrayP + 1;
@@ -788,7 +788,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 2 <= tLPos)            // 기준점 + 1 + 2가 Flush인지 검사함
+            if (tempArrayP + 2 <= tRPos)            // 기준점 + 1 + 2가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP + 1;
                 temp2ArrayP = tempArrayP + 2;
@@ -804,10 +804,10 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
             }
 
 
-            tRPos = (tempArrayP % 5);
-            tLPos = tRPos + 20;
+            tLPos = (tempArrayP % 5);
+            tRPos = tLPos + 20;
 
-            if (tempArrayP - 10 >= tRPos)            // 기준점 - 5 -5가 Flush인지 검사함
+            if (tempArrayP - 10 >= tLPos)            // 기준점 - 5 -5가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP - 5;
                 temp2ArrayP = tempArrayP - 10;
@@ -823,7 +823,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
             }
 
             // The checked cell as the middle of a vertical 3-run.
-            if (tempArrayP - 5 >= tRPos && tempArrayP + 5 <= tLPos) // 기준점 + 5 - 5가 Flush인지 검사함
+            if (tempArrayP - 5 >= tLPos && tempArrayP + 5 <= tRPos) // 기준점 + 5 - 5가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP - 5;
                 temp2ArrayP = tempArrayP + 5;
@@ -838,7 +838,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 10 <= tLPos)       // 기준점 + 5 + 5가 Flush인지 검사함
+            if (tempArrayP + 10 <= tRPos)       // 기준점 + 5 + 5가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP + 5;
                 temp2ArrayP = tempArrayP + 10;
@@ -872,8 +872,8 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
         int tempArrayP = 0;                         // 검사할 셀 배열 위치
         int tempArrayN = 0;                         // 비교할 셀 배열 위치
         int temp2ArrayP = 0;
-        int tRPos = 0;                              // 기준점 오른쪽 벽의 위치
         int tLPos = 0;                              // 기준점 왼쪽 벽의 위치
+        int tRPos = 0;                              // 기준점 오른쪽 벽의 위치
 
         for (int i = 0; i < 25; i++)                // 25개 전부 검사 진행
         {
@@ -885,10 +885,10 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 return;
             }
 
-            tRPos = (tempArrayP / 5) * 5;
-            tLPos = tRPos + 4;
+            tLPos = (tempArrayP / 5) * 5;
+            tRPos = tLPos + 4;
 
-            if (tempArrayP - 1 >= tRPos)            // 기준점 - 1 이 지우기 가능한지 검사함.
+            if (tempArrayP - 1 >= tLPos)            // 기준점 - 1 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP - 1;
                 if (this.CellState[tempArrayP].Color != this.CellState[tempArrayN].Color
@@ -898,7 +898,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 1 <= tLPos)            // 기준점 + 1 이 지우기 가능한지 검사함.
+            if (tempArrayP + 1 <= tRPos)            // 기준점 + 1 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP + 1;
                 if (this.CellState[tempArrayP].Color != this.CellState[tempArrayN].Color
@@ -908,10 +908,10 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            tRPos = (tempArrayP % 5);
-            tLPos = tRPos + 20;
+            tLPos = (tempArrayP % 5);
+            tRPos = tLPos + 20;
 
-            if (tempArrayP - 5 >= tRPos)            // 기준점 - 5 이 지우기 가능한지 검사함.
+            if (tempArrayP - 5 >= tLPos)            // 기준점 - 5 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP - 5;
                 if (this.CellState[tempArrayP].Color != this.CellState[tempArrayN].Color
@@ -921,7 +921,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 5 <= tLPos)            // 기준점 + 5 이 지우기 가능한지 검사함.
+            if (tempArrayP + 5 <= tRPos)            // 기준점 + 5 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP + 5;
                 if (this.CellState[tempArrayP].Color != this.CellState[tempArrayN].Color
@@ -932,10 +932,10 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
             }
 
 
-            tRPos = (tempArrayP / 5) * 5;
-            tLPos = tRPos + 4;
+            tLPos = (tempArrayP / 5) * 5;
+            tRPos = tLPos + 4;
 
-            if (tempArrayP - 2 >= tRPos)            // 기준점 - 1 - 2 가 Flush인지 검사함
+            if (tempArrayP - 2 >= tLPos)            // 기준점 - 1 - 2 가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP - 1;
                 temp2ArrayP = tempArrayP - 2;
@@ -950,7 +950,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP - 1 >= tRPos && tempArrayP + 1 <= tLPos) // 기준점  + 1 - 1 가 Flush인지 검사함
+            if (tempArrayP - 1 >= tLPos && tempArrayP + 1 <= tRPos) // 기준점  + 1 - 1 가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP - 1;
                 temp2ArrayP = tempArrayP + 1;
@@ -965,7 +965,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 2 <= tLPos)            // 기준점 + 1 + 2가 Flush인지 검사함
+            if (tempArrayP + 2 <= tRPos)            // 기준점 + 1 + 2가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP + 1;
                 temp2ArrayP = tempArrayP + 2;
@@ -981,10 +981,10 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
             }
 
 
-            tRPos = (tempArrayP % 5);
-            tLPos = tRPos + 20;
+            tLPos = (tempArrayP % 5);
+            tRPos = tLPos + 20;
 
-            if (tempArrayP - 10 >= tRPos)            // 기준점 - 5 - 5가 Flush인지 검사함
+            if (tempArrayP - 10 >= tLPos)            // 기준점 - 5 - 5가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP - 5;
                 temp2ArrayP = tempArrayP - 10;
@@ -999,7 +999,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP - 5 >= tRPos && tempArrayP + 5 <= tLPos)
+            if (tempArrayP - 5 >= tLPos && tempArrayP + 5 <= tRPos)
             {
                 tempArrayN = tempArrayP - 5;
                 temp2ArrayP = tempArrayP + 5;
@@ -1014,7 +1014,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 10 <= tLPos)            // 기준점 + 5 + 5가 Flush인지 검사함
+            if (tempArrayP + 10 <= tRPos)            // 기준점 + 5 + 5가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP + 5;
                 temp2ArrayP = tempArrayP + 10;
@@ -1060,8 +1060,8 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
         int tempArrayP = 0;                         // 검사할 셀 배열 위치
         int tempArrayN = 0;                         // 비교할 셀 배열 위치
         int temp2ArrayP = 0;
-        int tRPos = 0;                              // 기준점의 오른쪽 벽
         int tLPos = 0;                              // 기준점의 왼쪽 벽
+        int tRPos = 0;                              // 기준점의 오른쪽 벽
 
         for (int i = 0; i < 25; i++)                // 25개 전부 검사 진행
         {
@@ -1075,10 +1075,10 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 return;
             }
 
-            tRPos = (tempArrayP / 5) * 5;
-            tLPos = tRPos + 4;
+            tLPos = (tempArrayP / 5) * 5;
+            tRPos = tLPos + 4;
 
-            if (tempArrayP - 1 >= tRPos)            // 기준점 - 1 이 지우기 가능한지 검사함.
+            if (tempArrayP - 1 >= tLPos)            // 기준점 - 1 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP - 1;
                 if (this.CellState[tempArrayP].Color != this.CellState[tempArrayN].Color
@@ -1090,7 +1090,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 1 <= tLPos)            // 기준점 + 1 이 지우기 가능한지 검사함.
+            if (tempArrayP + 1 <= tRPos)            // 기준점 + 1 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP + 1;
                 if (this.CellState[tempArrayP].Color != this.CellState[tempArrayN].Color
@@ -1101,10 +1101,10 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            tRPos = (tempArrayP % 5);
-            tLPos = tRPos + 20;
+            tLPos = (tempArrayP % 5);
+            tRPos = tLPos + 20;
 
-            if (tempArrayP - 5 >= tRPos)            // 기준점 - 5 이 지우기 가능한지 검사함.
+            if (tempArrayP - 5 >= tLPos)            // 기준점 - 5 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP - 5;
                 if (this.CellState[tempArrayP].Color != this.CellState[tempArrayN].Color
@@ -1115,7 +1115,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 5 <= tLPos)            // 기준점 + 5 이 지우기 가능한지 검사함.
+            if (tempArrayP + 5 <= tRPos)            // 기준점 + 5 이 지우기 가능한지 검사함.
             {
                 tempArrayN = tempArrayP + 5;
                 if (this.CellState[tempArrayP].Color != this.CellState[tempArrayN].Color
@@ -1127,10 +1127,10 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
             }
 
 
-            tRPos = (tempArrayP / 5) * 5;
-            tLPos = tRPos + 4;
+            tLPos = (tempArrayP / 5) * 5;
+            tRPos = tLPos + 4;
 
-            if (tempArrayP - 2 >= tRPos)            // 기준점 - 1 - 2 가 Flush인지 검사함
+            if (tempArrayP - 2 >= tLPos)            // 기준점 - 1 - 2 가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP - 1;
                 temp2ArrayP = tempArrayP - 2;
@@ -1148,7 +1148,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP - 1 >= tRPos && tempArrayP + 1 <= tLPos) // 기준점  + 1 - 1 가 Flush인지 검사함
+            if (tempArrayP - 1 >= tLPos && tempArrayP + 1 <= tRPos) // 기준점  + 1 - 1 가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP - 1;
                 temp2ArrayP = tempArrayP + 1;
@@ -1164,7 +1164,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 2 <= tLPos)            // 기준점 + 1 + 2가 Flush인지 검사함
+            if (tempArrayP + 2 <= tRPos)            // 기준점 + 1 + 2가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP + 1;
                 temp2ArrayP = tempArrayP + 2;
@@ -1181,10 +1181,10 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
             }
 
 
-            tRPos = (tempArrayP % 5);
-            tLPos = tRPos + 20;
+            tLPos = (tempArrayP % 5);
+            tRPos = tLPos + 20;
 
-            if (tempArrayP - 10 >= tRPos)            // 기준점 - 5 - 5가 Flush인지 검사함
+            if (tempArrayP - 10 >= tLPos)            // 기준점 - 5 - 5가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP - 5;
                 temp2ArrayP = tempArrayP - 10;
@@ -1200,7 +1200,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP - 5 >= tRPos && tempArrayP + 5 <= tLPos)
+            if (tempArrayP - 5 >= tLPos && tempArrayP + 5 <= tRPos)
             {
                 tempArrayN = tempArrayP - 5;
                 temp2ArrayP = tempArrayP + 5;
@@ -1216,7 +1216,7 @@ public class CellManager : MonoBehaviour               // 셀의 상태를 관�
                 }
             }
 
-            if (tempArrayP + 10 <= tLPos)            // 기준점 + 5 + 5가 Flush인지 검사함
+            if (tempArrayP + 10 <= tRPos)            // 기준점 + 5 + 5가 Flush인지 검사함
             {
                 tempArrayN = tempArrayP + 5;
                 temp2ArrayP = tempArrayP + 10;
