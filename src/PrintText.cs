@@ -9,8 +9,6 @@ public class PrintText : MonoBehaviour { //점수(숫자)를 출력해주는 스
     public GameObject[] evenText_score = new GameObject[6];
     public GameObject[] oddText_score = new GameObject[5];
 
-    private int tempbest;
-
     /// <summary>
     /// Index 10 is the blank sprite, so TextNum must hold no more than 10 sprites.
     /// </summary>
@@ -18,8 +16,6 @@ public class PrintText : MonoBehaviour { //점수(숫자)를 출력해주는 스
 
     // Use this for initialization
     void Awake () {
-        tempbest = 0;
-
         for (int i = 0; i < _Storage.TextNum.Length; i++) {
             num[i] = _Storage.TextNum[i];
         }
@@ -41,8 +37,8 @@ public class PrintText : MonoBehaviour { //점수(숫자)를 출력해주는 스
         int l = even.Length; //짝수 칸 배열의 길이
         int j = l / 2; //짝수 칸 배열의 가운데 위치
 
-        SpriteRenderer evenS = new SpriteRenderer();
-        SpriteRenderer oddS = new SpriteRenderer();
+        SpriteRenderer evenS;
+        SpriteRenderer oddS;
 
         // Loops over even.Length, which also covers the shorter odd row, so every slot is blanked
         // before writing.
@@ -105,7 +101,7 @@ public class PrintText : MonoBehaviour { //점수(숫자)를 출력해주는 스
             TempColor = Color.red;
         }
 
-        SpriteRenderer spT = new SpriteRenderer();
+        SpriteRenderer spT;
 
         for (int i = 0; i < evenText_score.Length; i++) {
             spT = evenText_score[i].GetComponent<SpriteRenderer>();
